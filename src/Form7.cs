@@ -880,7 +880,7 @@ namespace SchoolContact
                 sw = true;
             }
         }
-        private string PASSWORD(string planepass, int level)
+        internal static string PASSWORD(string planepass, int level)
         {
             string plane = planepass;
             int passlength = plane.Length;
@@ -904,7 +904,7 @@ namespace SchoolContact
         {
             return data.Split(',');
         }
-        private string Henkan_tostring(byte[] bs)
+        internal static string Henkan_tostring(byte[] bs)
         {
             string Hash_string = BitConverter.ToString(bs).Replace("-", string.Empty); return Hash_string;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -10,6 +11,7 @@ namespace SchoolContact
 {
 class ListRoader
 {
+    public string cal_mode = "?";
     public int Road_list(string list_path, string list_hedder, ListView listView1, string list_key, string list_iv)
     {
         int return_num = 0;
@@ -50,7 +52,7 @@ class ListRoader
                             //mode取得
                             try
                             {
-                                string cal_mode = rest[4];
+                                cal_mode = rest[4];
                                 if (ecoDco.sha256(cal_mode) == rest[3])
                                 {
                                     cal_mode = ecoDco.Decrypt(cal_mode, mrock.decode_key(list_key), mrock.decode_key(list_iv));
@@ -180,7 +182,7 @@ class ListRoader
                             //mode取得
                             try
                             {
-                                string cal_mode = rest[4];
+                                cal_mode = rest[4];
                                 if (ecoDco.sha256(cal_mode) == rest[3])
                                 {
                                     cal_mode = ecoDco.Decrypt(cal_mode, mrock.decode_key(list_key), mrock.decode_key(list_iv));
@@ -422,6 +424,76 @@ class Makelink
             }
         }
 
+    }
+}
+static class Program
+{
+    // 起動：SchoolContact.exe <名簿設定ファイル> <リストファイル> [パスワード] [個人ID]
+    // 引数２つか３つで年度更新(Form7)，４つで個人IDの関係者一覧(Form12)を開く
+    [STAThread]
+    internal static void Main(string[] args)
+    {
+        if (args.Length < 2)
+        {
+            MessageBox.Show("名簿設定ファイルとリストファイルを指定してください。", Form1.app_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return;
+        }
+        string password = args.Length > 2 ? args[2] : "";
+        int level = password == "" ? 0 : 3;
+        string[] setdata;
+        try
+        {
+            setdata = Road_setting(args[0], password, level);
+        }
+        catch
+        {
+            MessageBox.Show("名簿設定ファイルを読み込めませんでした。" + Environment.NewLine + "ファイルが破損しているか，パスワードが違う可能性があります。", "読み込みエラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return;
+        }
+        Mrock mrock = new Mrock();
+        string photo_path = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(args[0])), setdata[0]);
+        string list_key = mrock.encode_key(setdata[1]);
+        string list_iv = mrock.encode_key(setdata[2]);
+        int table = int.Parse(setdata[39]);
+        if (args.Length < 4)
+        {
+            Application.Run(new Form7
+            {
+                Box1 = level, Box2 = args[0], Box3 = args[1], Box4 = args[1] + ".rock", Box5 = photo_path,
+                Box6 = password == "" ? "" : mrock.encode_key(password), Box7 = list_key, Box8 = list_iv,
+                Box9 = true, Box10 = setdata[38], Box13 = table
+            });
+            return;
+        }
+        ListRoader roader = new ListRoader();
+        ListView people = new ListView();
+        if (roader.Road_list2(args[1], setdata[38], people, list_key, list_iv) != 0 && roader.Road_list(args[1], setdata[38], people, list_key, list_iv) != 0) { return; }
+        ListView links = new ListView();
+        new Makelink().Roadlinker(roader.cal_mode, links, new ListView(), args[3]);
+        string id = args[3];
+        while (true)
+        {
+            Form12 form = new Form12 { box1 = id, box4 = people, box5 = links, box6 = table, box7 = photo_path };
+            form.ShowDialog();
+            if (!form.pop) { break; }
+            id = form.pop_id;
+        }
+    }
+    // 名簿設定データの読み込み（Form7.Roadsetteingと同じく３～５行目を順に試す）
+    static string[] Road_setting(string file_path, string password, int level)
+    {
+        string[] strlist = new Mrock().decode(File.ReadAllText(file_path)).Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+        string key;
+        using (Rfc2898DeriveBytes rfc = new Rfc2898DeriveBytes(Form7.PASSWORD(password, level), Encoding.UTF8.GetBytes("夏は夜。月の頃はさらなり。")) { IterationCount = 1000 })
+        {
+            key = Form7.Henkan_tostring(rfc.GetBytes(24));
+        }
+        EcoDco eco = new EcoDco();
+        for (int i = 3; ; i++)
+        {
+            try { return eco.Decrypt(strlist[i], key, strlist[2]).Split(','); }
+            catch when (i < 5) { }
+        }
     }
 }
 }
