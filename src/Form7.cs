@@ -919,7 +919,6 @@ namespace SchoolContact
             string photo_path = this.setdata[0];
             string key1 = this.setdata[1];
             string key2 = this.setdata[2];
-            string now_nendo = this.setdata[3];
             string last_nendo = this.year2.Text;
             string itiran_check = this.setdata[4];
             string class_ch01 = this.setdata[5];
@@ -997,7 +996,7 @@ namespace SchoolContact
                 key1 = "4792378349287239"; key2 = "snspanpDSFFgaHOJ";
                 class_name = ""; pass1 = ""; pass2 = ""; timerock = "False"; soutai_check = "False"; schoolname = "False";
             }
-            string[] stre = new string[] { photo_path, key1, key2, now_nendo, last_nendo, itiran_check, class_ch01, 
+            string[] stre = new string[] { photo_path, key1, key2, last_nendo, itiran_check, class_ch01, 
                 class_ch02, 
                 class_ch03,
                 class_ch04,

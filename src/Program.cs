@@ -480,7 +480,7 @@ static class Program
         }
     }
     // 名簿設定データの読み込み（Form7.Roadsetteingと同じく３～５行目を順に試す）
-    static string[] Road_setting(string file_path, string password, int level)
+    internal static string[] Road_setting(string file_path, string password, int level)
     {
         string[] strlist = new Mrock().decode(File.ReadAllText(file_path)).Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
         string key;

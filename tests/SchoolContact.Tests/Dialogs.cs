@@ -10,13 +10,12 @@ namespace SchoolContact.Tests
     {
         public readonly List<string> Captions = new List<string>();
         public DialogResult Reply = DialogResult.Yes;
-        readonly Func<Form, bool> on_form;
+        public Func<Form, bool> OnForm = f => true;
         readonly HashSet<Form> done = new HashSet<Form>();
         readonly Timer timer = new Timer { Interval = 50 };
 
-        public Dialogs(Func<Form, bool> on_form = null)
+        public Dialogs()
         {
-            this.on_form = on_form ?? (f => true);
             timer.Tick += Tick;
             timer.Start();
         }
@@ -31,7 +30,7 @@ namespace SchoolContact.Tests
                     Captions.Add(f.Text);
                     f.DialogResult = Reply;
                 }
-                else if (on_form(f)) { done.Add(f); }
+                else if (OnForm(f)) { done.Add(f); }
             }
         }
 

@@ -37,9 +37,7 @@ namespace SchoolContact.Tests
             using (Dialogs d = new Dialogs())
             {
                 Assert.Equal(1, new ListRoader().Road_list(r.List, "ffffffff", new ListView(), key, iv));
-                string[] parts = m.decode(File.ReadAllText(r.List)).Split('?');
-                parts[1] = new EcoDco().sha256("x");
-                File.WriteAllText(r.List, m.encode(string.Join("?", parts)));
+                File.WriteAllText(r.List, r.ListText(bad_hash: true));
                 Assert.Equal(2, new ListRoader().Road_list(r.List, "a1b2c3d4", new ListView(), key, iv));
                 Assert.Equal(3, new ListRoader().Road_list(r.List + ".none", "a1b2c3d4", new ListView(), key, iv));
                 Assert.Equal(new[] { "リスト確認エラー", "ハッシュ値確認エラー", "リスト更新エラー" }, d.Captions);

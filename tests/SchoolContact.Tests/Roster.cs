@@ -47,12 +47,12 @@ namespace SchoolContact.Tests
             }
         }
 
-        public string ListText(string header = null)
+        public string ListText(string header = null, bool bad_hash = false)
         {
             EcoDco eco = new EcoDco();
             string c1 = eco.Encrypt(string.Join("!", Rows.Select(r => string.Join(",", r) + ",")), Setdata[1], Setdata[2]);
             string c2 = eco.Encrypt(Links, Setdata[1], Setdata[2]);
-            return new Mrock().encode((header ?? Setdata[38]) + "?" + eco.sha256(c1) + "?" + c1 + "?" + eco.sha256(c2) + "?" + c2);
+            return new Mrock().encode((header ?? Setdata[38]) + "?" + eco.sha256(bad_hash ? c2 : c1) + "?" + c1 + "?" + eco.sha256(c2) + "?" + c2);
         }
 
         public void Write(string password = "")
