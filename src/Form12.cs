@@ -64,20 +64,16 @@ namespace SchoolContact
             linklist.Sorting = SortOrder.None;
 
             int c = 0;
-            int imgplus = 0;
-            // This reads sublist in its sorted order, which can differ from the order imageList1
-            // was filled in, so the image pulled by position is not guaranteed to belong to the
-            // same row.
             foreach (ListViewItem lvi in sublist.Items)
             {
                 // Rows were stored with the "関係：" prefix, so the filter value must get the same
                 // prefix to match; an empty filter shows every row.
                 if (filter == "" || lvi.SubItems[0].Text == "関係：" + filter)
                 {
-                    // imgplus counts every sublist row, kept or skipped, so the picture taken from
-                    // imageList1 is always the one added for that row; c counts only kept rows and
-                    // is the tile's index into imageList2.
-                    imageList2.Images.Add(imageList1.Images[imgplus]);
+                    // Each sublist row carries the index of its own picture in imageList1, whatever
+                    // order sorting left it in; c counts only kept rows and is the tile's index into
+                    // imageList2.
+                    imageList2.Images.Add(imageList1.Images[lvi.ImageIndex]);
                     linklist.Items.Add(lvi.SubItems[0].Text, c);
                     linklist.Items[c].SubItems.Add(lvi.SubItems[1].Text);
                     linklist.Items[c].SubItems.Add(lvi.SubItems[2].Text);
@@ -89,7 +85,6 @@ namespace SchoolContact
                     linklist.Items[c].SubItems.Add(lvi.SubItems[8].Text);
                     c++;
                 }
-                imgplus++;
             }
 
             linklist.EndUpdate();

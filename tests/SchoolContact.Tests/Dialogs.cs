@@ -1,18 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 
 namespace SchoolContact.Tests
 {
-    // 表示されたメッセージボックスの題名を記録して答え，ほかのフォームはテストの処理に渡す
+    // 表示されたメッセージボックスの題名を記録して「はい」で答え，ほかのフォームはテストの処理に渡して閉じる
     class Dialogs : IDisposable
     {
         public readonly List<string> Captions = new List<string>();
-        public DialogResult Reply = DialogResult.Yes;
-        public Func<Form, bool> OnForm = f => true;
+        public Action<Form> OnForm = f => { };
         readonly HashSet<Form> done = new HashSet<Form>();
         readonly Timer timer = new Timer { Interval = 50 };
+        Exception error;
 
         public Dialogs()
         {
@@ -24,16 +26,32 @@ namespace SchoolContact.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !done.Contains(f)).ToList())
             {
+                done.Add(f);
                 if (f.GetType().Name == "MessageBoxForm")
                 {
-                    done.Add(f);
                     Captions.Add(f.Text);
-                    f.DialogResult = Reply;
+                    f.DialogResult = DialogResult.Yes;
+                    continue;
                 }
-                else if (OnForm(f)) { done.Add(f); }
+                f.BeginInvoke(new Action(() =>
+                {
+                    try { OnForm(f); }
+                    catch (Exception ex) { error = error ?? ex; }
+                    if (f.Visible) { f.Close(); }
+                }));
             }
         }
 
+        // 起動し，フォームの処理で失敗したテストはここで失敗させる
+        public void Run(params string[] args)
+        {
+            Program.Main(args);
+            if (error != null) { ExceptionDispatchInfo.Capture(error).Throw(); }
+        }
+
         public void Dispose() => timer.Dispose();
+
+        // フォームの非公開の部品を取り出す
+        public static T Field<T>(Form form, string name) => (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
     }
 }

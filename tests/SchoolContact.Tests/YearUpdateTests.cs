@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,15 +15,10 @@ namespace SchoolContact.Tests
             d.OnForm = f =>
             {
                 form = (Form7)f;
-                f.BeginInvoke(new Action(() =>
-                {
-                    before?.Invoke();
-                    ((Button)typeof(Form7).GetField("button3", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
-                    if (f.Visible) { f.Close(); }
-                }));
-                return true;
+                before?.Invoke();
+                Dialogs.Field<Button>(f, "button3").PerformClick();
             };
-            Program.Main(new[] { r.Settings, r.List, password });
+            d.Run(r.Settings, r.List, password);
             return form;
         }
 
