@@ -483,16 +483,20 @@ static class Program
     internal static string[] Road_setting(string file_path, string password, int level)
     {
         string[] strlist = new Mrock().decode(File.ReadAllText(file_path)).Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
-        string key;
-        using (Rfc2898DeriveBytes rfc = new Rfc2898DeriveBytes(Form7.PASSWORD(password, level), Encoding.UTF8.GetBytes("夏は夜。月の頃はさらなり。")) { IterationCount = 1000 })
-        {
-            key = Form7.Henkan_tostring(rfc.GetBytes(24));
-        }
+        string key = Setting_key(password, level);
         EcoDco eco = new EcoDco();
         for (int i = 3; ; i++)
         {
             try { return eco.Decrypt(strlist[i], key, strlist[2]).Split(','); }
             catch when (i < 5) { }
+        }
+    }
+    // 名簿設定データの鍵（パスワードとレベルから）
+    internal static string Setting_key(string password, int level)
+    {
+        using (Rfc2898DeriveBytes rfc = new Rfc2898DeriveBytes(Form7.PASSWORD(password, level), Encoding.UTF8.GetBytes("夏は夜。月の頃はさらなり。")) { IterationCount = 1000 })
+        {
+            return Form7.Henkan_tostring(rfc.GetBytes(24));
         }
     }
 }

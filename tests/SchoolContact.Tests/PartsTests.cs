@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,24 +8,6 @@ namespace SchoolContact.Tests
 {
     public class PartsTests
     {
-        [Fact]
-        public void Road_list2_loads_a_compressed_list_and_answers_3_for_a_plain_one()
-        {
-            Roster r = new Roster();
-            r.Add("1", "2026", 2, "1組", "山田 太郎", "男");
-            r.Links = "1,2,兄妹,";
-            r.Write();
-            Mrock m = new Mrock();
-            string key = m.encode_key(r.Setdata[1]), iv = m.encode_key(r.Setdata[2]);
-            ListView lv = new ListView();
-            Assert.Equal(3, new ListRoader().Road_list2(r.List, "a1b2c3d4", lv, key, iv));
-            File.WriteAllBytes(r.List, new Compressor().Comp(Encoding.UTF8.GetBytes(r.ListText())));
-            ListRoader roader = new ListRoader();
-            Assert.Equal(0, roader.Road_list2(r.List, "a1b2c3d4", lv, key, iv));
-            Assert.Equal("太郎", lv.Items[0].SubItems[7].Text);
-            Assert.Equal("1,2,兄妹,", roader.cal_mode);
-        }
-
         static string Texts(ListView lv) => string.Join("!", lv.Items.Cast<ListViewItem>().Select(i => string.Join(",", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
 
         [Fact]

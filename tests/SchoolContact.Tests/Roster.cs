@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 
 namespace SchoolContact.Tests
 {
@@ -17,6 +15,8 @@ namespace SchoolContact.Tests
         public string Settings => Path.Combine(Dir, "test.meibo");
         public string List => Path.Combine(Dir, "test.list");
         public string Photos => Path.Combine(Dir, "photo");
+        public string Key => new Mrock().encode_key(Setdata[1]);
+        public string Iv => new Mrock().encode_key(Setdata[2]);
 
         public Roster()
         {
@@ -29,13 +29,12 @@ namespace SchoolContact.Tests
         }
 
         // 0:ID 2:年度 3:学年 4:学級 5:番号 6-7:氏名 8-9:仮名 10:性別 18:写真
-        public string[] Add(string id, string year, int grade, string cls, string name, string sex, string photo = "")
+        public void Add(string id, string year, int grade, string cls, string name, string sex, string photo = "")
         {
             string[] row = Enumerable.Repeat("", 51).ToArray();
             row[0] = id; row[2] = year; row[3] = grade.ToString(); row[4] = cls; row[5] = "0" + id;
-            row[6] = name.Split(' ')[0]; row[7] = name.Split(' ')[1]; row[8] = "かな" + id; row[9] = "" ; row[10] = sex; row[18] = photo;
+            row[6] = name.Split(' ')[0]; row[7] = name.Split(' ')[1]; row[8] = "かな" + id; row[10] = sex; row[18] = photo;
             Rows.Add(row);
-            return row;
         }
 
         public void Photo(string name, System.Drawing.Color color)
@@ -59,11 +58,7 @@ namespace SchoolContact.Tests
         {
             EcoDco eco = new EcoDco();
             Setdata[29] = (password != "").ToString();
-            string key;
-            using (Rfc2898DeriveBytes rfc = new Rfc2898DeriveBytes(Form7.PASSWORD(password, password == "" ? 0 : 3), Encoding.UTF8.GetBytes("夏は夜。月の頃はさらなり。")) { IterationCount = 1000 })
-            {
-                key = Form7.Henkan_tostring(rfc.GetBytes(24));
-            }
+            string key = Program.Setting_key(password, password == "" ? 0 : 3);
             string r_iv = "r_iv_" + Guid.NewGuid().ToString("N");
             string data = eco.Encrypt(string.Join(",", Setdata), key, r_iv);
             string body = string.Join(Environment.NewLine, "StudentsCommunicationManagementbook_settingfile" + (password == "" ? "" : ":PASS"), r_iv, data, data, data);

@@ -58,10 +58,9 @@ namespace SchoolContact.Tests
             Assert.Equal(r.Setdata.Where((s, i) => i != 3 && i != 38), setdata.Where((s, i) => i != 3 && i != 38));
             Assert.Equal(form.Box10, setdata[38]);
             Assert.Equal("2027", form.Box12);
-            Mrock m = new Mrock();
             ListRoader roader = new ListRoader();
             ListView lv = new ListView();
-            Assert.Equal(0, roader.Road_list(r.List, setdata[38], lv, m.encode_key(setdata[1]), m.encode_key(setdata[2])));
+            Assert.Equal(0, roader.Road_list(r.List, setdata[38], lv, r.Key, r.Iv));
             string[] rows = lv.Items.Cast<ListViewItem>().Select(i => string.Join(",", new[] { 0, 2, 3, 4, 5, 18 }.Select(k => i.SubItems[k].Text))).ToArray();
             string[] expected = first
                 ? new[] { "1,2027,1,未設定,0,1_2027.png", "2,2027,2,未設定,0,2_2027.png", "3,2027,7,未設定,0,3_2027.png", "5,2027,9,未設定,0,5_2027.png",
