@@ -16,7 +16,8 @@ namespace SchoolContact
         }
         public string Encrypt(string text, string key, string iv)
         {
-            using (ICryptoTransform ct = Make_aes(key, iv).CreateEncryptor())
+            using (Aes aes = Make_aes(key, iv))
+            using (ICryptoTransform ct = aes.CreateEncryptor())
             {
                 byte[] plane = Encoding.UTF8.GetBytes(text);
                 return Convert.ToBase64String(ct.TransformFinalBlock(plane, 0, plane.Length));
@@ -24,7 +25,8 @@ namespace SchoolContact
         }
         public string Decrypt(string text, string key, string iv)
         {
-            using (ICryptoTransform ct = Make_aes(key, iv).CreateDecryptor())
+            using (Aes aes = Make_aes(key, iv))
+            using (ICryptoTransform ct = aes.CreateDecryptor())
             {
                 byte[] code = Convert.FromBase64String(text);
                 // 鍵違いで復号した値はUTF-8として不正になるので例外とする
