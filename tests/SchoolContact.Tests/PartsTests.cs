@@ -59,7 +59,7 @@ namespace SchoolContact.Tests
             r.Write("himitu");
             using (Dialogs d = new Dialogs())
             {
-                Program.Main(new[] { r.Settings, r.List, "tigau" });
+                d.Run(r.Settings, r.List, "tigau");
                 Assert.Equal(new[] { "読み込みエラー" }, d.Captions);
             }
         }
