@@ -68,6 +68,7 @@ namespace SchoolContact
             Text_change(list_no);
             Level_chech();
             string plane_setdata = Roadsetteing(pass_word, level);
+            if (plane_setdata == "") { return; }
             setdata = Splitdata(plane_setdata);
             year1.Text = setdata[3];
             int k = int.Parse(year1.Text);
@@ -280,7 +281,7 @@ namespace SchoolContact
                     this.Close();
                     return;
                 }
-                string[] splitlist = plane.Split('!');
+                string[] splitlist = plane == "?" ? new string[0] : plane.Split('!');
                 StringBuilder ErrorBuilder = new StringBuilder("");
                 int photo_er01 = 0; int photo_er02 = 0;
                 Makelink ML = new Makelink();
@@ -454,6 +455,7 @@ namespace SchoolContact
                     else if (nenndo < int.Parse(year1.Text))
                     {
                         ch2 = true; ch1 = false;
+                        photo_change = rowsp[18]; photo1 = photo_path + "\\" + photo_change;
                     }
                     if ((ch2) && (File.Exists(photo1)))
                     {
@@ -563,9 +565,9 @@ namespace SchoolContact
                                     sbuild.Append(Environment.NewLine);
                                     sbuild.Append(ne1);
                                     sbuild.Append(Environment.NewLine);
-                                    if (this.setdata[32] == "") { sbuild.Append(ne5); } else { sbuild.Append(ne2); }
+                                    if (this.setdata[31] == "") { sbuild.Append(ne5); } else { sbuild.Append(ne2); }
                                     sbuild.Append(Environment.NewLine);
-                                    if (this.setdata[33] == "") { sbuild.Append(ne6); } else { sbuild.Append(ne3); }
+                                    if (this.setdata[32] == "") { sbuild.Append(ne6); } else { sbuild.Append(ne3); }
                                     string hashrct = ECO.sha256(sbuild.ToString());
                                     sbuild.Clear();
                                     sbuild.Append(hashrct);
@@ -576,9 +578,9 @@ namespace SchoolContact
                                     sbuild.Append(Environment.NewLine);
                                     sbuild.Append(ne1);
                                     sbuild.Append(Environment.NewLine);
-                                    if (this.setdata[32] == "") { sbuild.Append(ne5); } else { sbuild.Append(ne2); }
+                                    if (this.setdata[31] == "") { sbuild.Append(ne5); } else { sbuild.Append(ne2); }
                                     sbuild.Append(Environment.NewLine);
-                                    if (this.setdata[33] == "") { sbuild.Append(ne6); } else { sbuild.Append(ne3); }
+                                    if (this.setdata[32] == "") { sbuild.Append(ne6); } else { sbuild.Append(ne3); }
                                     string pr = ROCK.encode(sbuild.ToString());
                                     sw.Write(pr);
                                 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace SchoolContact.Tests
@@ -13,14 +14,18 @@ namespace SchoolContact.Tests
         public readonly List<string> Captions = new List<string>();
         public Action<Form> OnForm = f => { };
         readonly HashSet<Form> done = new HashSet<Form>();
-        readonly Timer timer = new Timer { Interval = 50 };
+        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         Exception error;
 
         public Dialogs()
         {
             timer.Tick += Tick;
             timer.Start();
+            Application.ThreadException += Caught;
         }
+
+        // フォームの処理で出た例外（Mono は表示して続けてしまう）を記録する
+        void Caught(object sender, ThreadExceptionEventArgs e) => error = error ?? e.Exception;
 
         void Tick(object sender, EventArgs e)
         {
@@ -42,14 +47,20 @@ namespace SchoolContact.Tests
             }
         }
 
-        // 起動し，フォームの処理で失敗したテストはここで失敗させる
-        public void Run(params string[] args)
+        public void Run(params string[] args) => Show(() => Program.Main(args));
+
+        // フォームを開き，フォームの処理で失敗したテストはここで失敗させる
+        public void Show(Action open)
         {
-            Program.Main(args);
+            open();
             if (error != null) { ExceptionDispatchInfo.Capture(error).Throw(); }
         }
 
-        public void Dispose() => timer.Dispose();
+        public void Dispose()
+        {
+            timer.Dispose();
+            Application.ThreadException -= Caught;
+        }
 
         // フォームの非公開の部品を取り出す
         public static T Field<T>(Form form, string name) => (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);

@@ -52,7 +52,7 @@ namespace SchoolContact.Tests
         }
 
         [Fact]
-        public void Start_refuses_a_settings_file_it_cannot_read()
+        public void Start_and_year_update_refuse_a_settings_file_they_cannot_read()
         {
             Roster r = new Roster();
             r.Add("1", "2026", 2, "1組", "山田 太郎", "男");
@@ -60,7 +60,9 @@ namespace SchoolContact.Tests
             using (Dialogs d = new Dialogs())
             {
                 d.Run(r.Settings, r.List, "tigau");
-                Assert.Equal(new[] { "読み込みエラー" }, d.Captions);
+                // 本体が開いた後にパスワードが変わった名簿：年度更新は読み込みエラーを出すだけで，読み込みの途中で落ちない
+                d.Show(() => new Form7 { Box1 = 3, Box2 = r.Settings, Box3 = r.List, Box4 = r.List + ".rock", Box5 = r.Photos, Box6 = new Mrock().encode_key("tigau"), Box7 = r.Key, Box8 = r.Iv, Box9 = true, Box10 = r.Setdata[38] }.ShowDialog());
+                Assert.Equal(new[] { "読み込みエラー", "読み込みエラー" }, d.Captions);
             }
         }
     }

@@ -31,6 +31,8 @@ namespace SchoolContact.Tests
             // first: 小６は中１へ，中３は卒業生へ，転出者は破棄。else: どちらも破棄，転出者は残し，小２の学級と中２の写真はそのまま
             r.Setdata[23] = r.Setdata[26] = r.Setdata[28] = r.Setdata[6] = r.Setdata[21] = first.ToString();
             r.Setdata[25] = r.Setdata[27] = (!first).ToString();
+            // 教員用パスワード(pass1)があれば４行目はそのレベル２で，pass2 がなければ５行目は無パスワードの仮データで書く
+            if (password != "") { r.Setdata[31] = "kyouin"; }
             r.Add("1", "2026", 0, "1組", "青木 一", "男", "1_2026.png");
             r.Add("2", "2026", 1, "2組", "井上 二", "女", "2_2026.png");
             r.Add("3", "2026", 5, "1組", "上田 三", "男", "3_2026.png");
@@ -58,6 +60,11 @@ namespace SchoolContact.Tests
             Assert.Equal(r.Setdata.Where((s, i) => i != 3 && i != 38), setdata.Where((s, i) => i != 3 && i != 38));
             Assert.Equal(form.Box10, setdata[38]);
             Assert.Equal("2027", form.Box12);
+            if (password != "")
+            {
+                Assert.Equal(r.Setdata[1], Program.Road_setting(r.Settings, "kyouin", 2)[1]);
+                Assert.ThrowsAny<Exception>(() => Program.Road_setting(r.Settings, "", 1));
+            }
             ListRoader roader = new ListRoader();
             ListView lv = new ListView();
             Assert.Equal(0, roader.Road_list(r.List, setdata[38], lv, r.Key, r.Iv));
