@@ -1,6 +1,5 @@
 using System.IO;
 using System.IO.Compression;
-using System.Linq;
 
 namespace SchoolContact
 {
@@ -25,27 +24,27 @@ namespace SchoolContact
 
         public byte[] Decomp(byte[] data)
         {
-            byte[] data_comp = new byte[1024];
+            byte[] buff = new byte[1024];
             MemoryStream ms = new MemoryStream(data);
 
-            MemoryStream ms_decrypt = new MemoryStream();
+            MemoryStream ms_decomp = new MemoryStream();
 
             DeflateStream ds = new DeflateStream(ms, CompressionMode.Decompress);
 
             while (true)
             {
-                int size = ds.Read(data_comp, 0, data_comp.Length);
+                int size = ds.Read(buff, 0, buff.Length);
                 // Only 0 marks the end of the data; shorter reads may occur before then.
                 if (size == 0) break;
-                ms_decrypt.Write(data_comp, 0, size);
+                ms_decomp.Write(buff, 0, size);
             }
 
             ds.Close();
 
-            byte[] decript_data = ms_decrypt.ToArray();
+            byte[] data_decomp = ms_decomp.ToArray();
             ms.Dispose();
-            ms_decrypt.Dispose();
-            return decript_data;
+            ms_decomp.Dispose();
+            return data_decomp;
         }
     }
 }
