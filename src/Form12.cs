@@ -50,9 +50,9 @@ namespace SchoolContact
             linklist.Columns.Clear();
             linklist.BeginUpdate();
             linklist.View = View.Tile;
-            linklist.TileSize = new Size(l_size.Width, l_size.Height);
+            linklist.TileSize = l_size;
             imageList2.Images.Clear();
-            imageList2.ImageSize = new Size(p_size.Width, p_size.Height);
+            imageList2.ImageSize = p_size;
             imageList2.ColorDepth = ColorDepth.Depth24Bit;
             linklist.LargeImageList = imageList2;
             linklist.Columns.AddRange
@@ -98,7 +98,7 @@ namespace SchoolContact
             pop_id = "";
             sublist.Items.Clear();
             imageList1.Images.Clear();
-            imageList1.ImageSize = new Size(p_size.Width, p_size.Height);
+            imageList1.ImageSize = p_size;
             imageList1.ColorDepth = ColorDepth.Depth24Bit;
             filterlist.Items.Clear();
             sublist.BeginUpdate();
@@ -122,12 +122,12 @@ namespace SchoolContact
 
                 // A link row holds two person ids in either order; whichever side matches box1,
                 // the other side is the linked person to show.
-                if (box1.ToString() == lvi2.SubItems[0].Text)
+                if (box1 == lvi2.SubItems[0].Text)
                 {
                     chain = lvi2.SubItems[1].Text;
                     add_judge = true;
                 }
-                else if (box1.ToString() == lvi2.SubItems[1].Text)
+                else if (box1 == lvi2.SubItems[1].Text)
                 {
                     chain = lvi2.SubItems[0].Text;
                     add_judge = true;
