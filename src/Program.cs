@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -15,7 +13,6 @@ class ListRoader
     public int Road_list(string list_path, string list_hedder, ListView listView1, string list_key, string list_iv)
     {
         int return_num = 0;
-        List<int> mode_int;
         string s;
         int abondon_mode = 0;//0:同じデータの上書き更新，1:データ異常による上書き拒否
         //リスト取得(ファイルにアクセスしている場合はスキップ)
@@ -79,7 +76,6 @@ class ListRoader
                         }
                         else
                         {
-                            mode_int = new List<int>();
                             string[] list_items = s.Split('!');
 
                             //リストビュー取得
@@ -90,14 +86,6 @@ class ListRoader
                             {
                                 string[] list = row.Split(',');
                                 ListViewItem list_row = new ListViewItem();
-                                if (int.TryParse(list[0], out int z))
-                                {
-                                    mode_int.Add(z);
-                                }
-                                else
-                                {
-                                    mode_int.Add(0);
-                                }
                                 list_row.Text = list[0]; list_row.SubItems.Add(list[1]); list_row.SubItems.Add(list[2]);
                                 list_row.SubItems.Add(list[3]); list_row.SubItems.Add(list[4]); list_row.SubItems.Add(list[5]);
                                 list_row.SubItems.Add(list[6]); list_row.SubItems.Add(list[7]); list_row.SubItems.Add(list[8]);
@@ -145,7 +133,6 @@ class ListRoader
     public int Road_list2(string list_path, string list_hedder, ListView listView1, string list_key, string list_iv)
     {
         int return_num = 0;
-        List<int> mode_int;
         int abondon_mode = 0;//0:同じデータの上書き更新，1:データ異常による上書き拒否
         //リスト取得(ファイルにアクセスしている場合はスキップ)
         bool break_while = false;
@@ -208,7 +195,6 @@ class ListRoader
                         }
                         else
                         {
-                            mode_int = new List<int>();
                             string[] list_items = s.Split('!');
 
                             //リストビュー取得
@@ -219,14 +205,6 @@ class ListRoader
                             {
                                 string[] list = row.Split(',');
                                 ListViewItem list_row = new ListViewItem();
-                                if (int.TryParse(list[0], out int z))
-                                {
-                                    mode_int.Add(z);
-                                }
-                                else 
-                                {
-                                    mode_int.Add(0);
-                                }
                                 list_row.Text = list[0]; list_row.SubItems.Add(list[1]); list_row.SubItems.Add(list[2]);
                                 list_row.SubItems.Add(list[3]); list_row.SubItems.Add(list[4]); list_row.SubItems.Add(list[5]);
                                 list_row.SubItems.Add(list[6]); list_row.SubItems.Add(list[7]); list_row.SubItems.Add(list[8]);
